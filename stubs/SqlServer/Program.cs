@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Text;
 using Microsoft.Data.Sqlite;
 
+byte[] collation = [9, 4, 0xD0, 0, 0x34]; // sent at login and with every nvarchar column
 var fresh = !File.Exists(args[0]);
 using (var db = Open())
     if (fresh) new SqliteCommand(File.ReadAllText(args[1]), db).ExecuteNonQuery();
@@ -38,7 +39,7 @@ void Serve(NetworkStream s)
                 w.Write(new byte[] { 0, 0, 11, 0, 6, 1, 0, 17, 0, 1, 0xFF, 15, 0, 0, 0, 0, 0, 2 });
                 break;
             case 0x10: // LOGIN7: collation, LOGINACK for TDS 7.4, DONE
-                w.Write(new byte[] { 0xE3, 8, 0, 7, 5, 9, 4, 0xD0, 0, 0x34, 0 });
+                w.Write(new byte[] { 0xE3, 8, 0, 7, 5 }); w.Write(collation); w.Write((byte)0);
                 var name = "SqlServer";
                 w.Write((byte)0xAD); w.Write((short)(10 + 2 * name.Length)); w.Write((byte)1);
                 w.Write(new byte[] { 0x74, 0, 0, 4 }); w.Write((byte)name.Length); w.Write(name.ToCharArray());
@@ -100,7 +101,7 @@ void Run(BinaryWriter w, SqliteConnection db, string sql, IEnumerable<(string, o
             for (var i = 0; i < rd.FieldCount; i++)
             {
                 w.Write(0); w.Write((short)1); w.Write((byte)0xE7); w.Write((short)8000);
-                w.Write(new byte[] { 9, 4, 0xD0, 0, 0x34 }); w.Write((byte)rd.GetName(i).Length); w.Write(rd.GetName(i).ToCharArray());
+                w.Write(collation); w.Write((byte)rd.GetName(i).Length); w.Write(rd.GetName(i).ToCharArray());
             }
             for (; rd.Read(); rows++)
             {
