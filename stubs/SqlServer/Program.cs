@@ -72,7 +72,7 @@ object? Value(BinaryReader r)
         var n = r.ReadByte();
         var b = new byte[8];
         r.Read(b, 0, n);
-        return n == 0 ? null : n == 8 ? BitConverter.ToInt64(b) : BitConverter.ToInt32(b);
+        return n == 0 ? null : BitConverter.ToInt32(b);
     }
     var plp = r.ReadUInt16() == 0xFFFF; // NVARCHAR: max length, collation
     r.ReadBytes(5);
@@ -81,7 +81,7 @@ object? Value(BinaryReader r)
         var len = r.ReadUInt16();
         return len == 0xFFFF ? null : Encoding.Unicode.GetString(r.ReadBytes(len));
     }
-    if (r.ReadUInt64() == ulong.MaxValue) return null;
+    r.ReadUInt64(); // total length
     var text = new MemoryStream();
     for (int chunk; (chunk = r.ReadInt32()) > 0;) text.Write(r.ReadBytes(chunk));
     return Encoding.Unicode.GetString(text.ToArray());
