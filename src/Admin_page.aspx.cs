@@ -1,5 +1,7 @@
 using System;
 using System.Data.SqlClient;
+using System.Linq;
+using System.Security.Cryptography;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -42,15 +44,23 @@ namespace Institute1
         {
             string a = "insert into EmployeeRegister values(@username,@name,@mobileno,@emailid,@password,@conformpassword)";
             cmd = new SqlCommand(a, con);
+            var kdf = new Rfc2898DeriveBytes(txtpassword.Text, 16, 100000, HashAlgorithmName.SHA256);
+            var conkdf = new Rfc2898DeriveBytes(txtconpass.Text, kdf.Salt, 100000, HashAlgorithmName.SHA256);
             cmd.Parameters.AddWithValue("@username", txtusername.Text);
             cmd.Parameters.AddWithValue("@name", txtname.Text);
             cmd.Parameters.AddWithValue("@mobileno", txtmobileno.Text);
             cmd.Parameters.AddWithValue("@emailid", txtEmail.Text);
-            cmd.Parameters.AddWithValue("@password", txtpassword.Text);
-            cmd.Parameters.AddWithValue("@conformpassword", txtconpass.Text);
+            cmd.Parameters.AddWithValue("@password", Convert.ToBase64String(kdf.Salt.Concat(kdf.GetBytes(32)).ToArray()));
+            cmd.Parameters.AddWithValue("@conformpassword", Convert.ToBase64String(kdf.Salt.Concat(conkdf.GetBytes(32)).ToArray()));
             con.Open();
-            cmd.ExecuteNonQuery();
-            con.Close();
+            try
+            {
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                con.Close();
+            }
             Label2.Text = "record successfully";
             txtusername.Text = "";
             txtname.Text = "";

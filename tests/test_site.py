@@ -1,5 +1,5 @@
 # Each job of the site, through its page as a browser posts it, checked in the stand-in's database.
-import html, os, re, sqlite3, urllib.parse, urllib.request
+import base64, hashlib, html, os, re, sqlite3, urllib.parse, urllib.request
 
 SITE, DB = 'http://localhost:8080/', os.environ['DB']
 EMPLOYEE = dict(txtusername='asha', txtname='Asha Rao', txtmobileno='9800011111', txtEmail='asha@institute.in',
@@ -23,7 +23,10 @@ def rows(sql):
 def test_register_employee():
     answer = post('Admin_page.aspx', Button1='Register', **EMPLOYEE)
     assert 'record successfully' in answer
-    assert rows("select * from EmployeeRegister where username='asha'") == [tuple(EMPLOYEE.values())]
+    (*fields, password, confirmation), = rows("select * from EmployeeRegister where username='asha'")
+    salted = base64.b64decode(password)
+    assert [*fields, confirmation] == [*list(EMPLOYEE.values())[:4], password]
+    assert salted[16:] == hashlib.pbkdf2_hmac('sha256', b'pw1', salted[:16], 100000)
     assert 'value=' not in ''.join(re.findall(r'<input type="(?:text|password)"[^>]*>', answer))
 
 
