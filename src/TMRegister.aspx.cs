@@ -61,8 +61,14 @@ namespace Institute1
             cmd.Parameters.AddWithValue("@dateofbirth", txtdate.Text);
             cmd.Parameters.AddWithValue("@Email", txtemail.Text);
             con.Open();
-            cmd.ExecuteNonQuery();
-            con.Close();
+            try
+            {
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                con.Close();
+            }
             Label1.Text = "Record Successfully";
             txtfname.Text = "";
             txtlname.Text = "";
