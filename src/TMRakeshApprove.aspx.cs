@@ -28,9 +28,9 @@ namespace Institute1
         {
             foreach (GridViewRow gr in GridView1.Rows)
             {
-                CheckBox chcek = (CheckBox)((CheckBox)gr.Cells[7].FindControl("CheckBox1"));
+                CheckBox check = (CheckBox)gr.Cells[7].FindControl("CheckBox1");
                 int id = Convert.ToInt32(gr.Cells[1].Text);
-                if (chcek.Checked)
+                if (check.Checked)
                 {
                     updaterow(id, "Approved");
                 }
