@@ -42,8 +42,8 @@ namespace Institute1
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-            string a = "insert into EmployeeRegister values(@username,@name,@mobileno,@emailid,@password,@conformpassword)";
-            cmd = new SqlCommand(a, con);
+            string query = "insert into EmployeeRegister values(@username,@name,@mobileno,@emailid,@password,@conformpassword)";
+            cmd = new SqlCommand(query, con);
             var kdf = new Rfc2898DeriveBytes(txtpassword.Text, 16, 100000, HashAlgorithmName.SHA256);
             var conkdf = new Rfc2898DeriveBytes(txtconpass.Text, kdf.Salt, 100000, HashAlgorithmName.SHA256);
             cmd.Parameters.AddWithValue("@username", txtusername.Text);

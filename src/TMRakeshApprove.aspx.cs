@@ -49,11 +49,11 @@ namespace Institute1
         private void updaterow(int empid, string teamleader)
         {
             string conn = "Data Source=networks1;Initial Catalog=myschool;Integrated Security=True";
-            string qu = "update Rakeshapplyleave set teamleader=@teamleader where empid=@empid";
+            string query = "update Rakeshapplyleave set teamleader=@teamleader where empid=@empid";
             var sConn = new SqlConnection(conn);
             sConn.Open();
             SqlCommand myCommand = new SqlCommand();
-            myCommand.CommandText = qu;
+            myCommand.CommandText = query;
             myCommand.Connection = sConn;
             myCommand.Parameters.AddWithValue("@teamleader", teamleader);
             myCommand.Parameters.AddWithValue("@empid", empid);

@@ -46,10 +46,10 @@ namespace Institute1
 
         protected void Button2_Click(object sender, EventArgs e)
         {
-            string a = "insert into tmRegisterDetails values(@firstname,@lastname,@city,@mobileno,@address1,@Address2,@Country," +
+            string query = "insert into tmRegisterDetails values(@firstname,@lastname,@city,@mobileno,@address1,@Address2,@Country," +
                 "@Qualification," +
                 "@dateofbirth,@Email)";
-            cmd = new SqlCommand(a, con);
+            cmd = new SqlCommand(query, con);
             cmd.Parameters.AddWithValue("@firstname", txtfname.Text);
             cmd.Parameters.AddWithValue("@lastname", txtlname.Text);
             cmd.Parameters.AddWithValue("@city", DropDownList2.SelectedItem.Text);
